@@ -10,7 +10,7 @@ namespace CALRIVEX.Lib.ZipExpander
             ZipFile zip1 = null;
             try
             {
-                zip1 = new ZipFile(zipfileName);
+                zip1 = ZipFile.Read(zipfileName);
                 _ = zip1.Comment;
                 // extract (and overwrite existing files in the folder)
                 zip1.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
