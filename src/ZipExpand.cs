@@ -30,7 +30,7 @@ namespace CALRIVEX.Lib.ZipExpander
             }
             finally
             {
-                // zip1 stays null if the constructor threw, so only dispose an opened archive.
+                // zip1 stays null if ZipFile.Read threw, so only dispose an opened archive.
                 if (zip1 != null)
                 {
                     zip1.Dispose();
