@@ -11,7 +11,6 @@ namespace CALRIVEX.Lib.ZipExpander
             try
             {
                 zip1 = ZipFile.Read(zipfileName);
-                _ = zip1.Comment;
                 // extract (and overwrite existing files in the folder)
                 zip1.ExtractExistingFile = ExtractExistingFileAction.OverwriteSilently;
                 zip1.ExtractAll(mapFolderName);
